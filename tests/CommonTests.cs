@@ -140,6 +140,13 @@ namespace exMath.Tests
             Assert.Equal(0.25, Quarter.RealValue);
             Assert.Equal((0.25).ToString(), Quarter.ToString());
             Assert.Throws<InvalidOperationException>(delegate() { Quarter.Denominator = 0; });
+
+            AssertRational(75, 100, new RationalNumber(0.75, 100));
+            AssertRational(25, 10, new RationalNumber(2.5, 10));
+            AssertRational(-25, 10, new RationalNumber(-2.5, 10));
+            AssertRational(1, 3, new RationalNumber(1.0 / 3, 3));
+            Assert.Equal((double)int.MaxValue, RationalNumber.MaxValue.RealValue);
+            Assert.True(RationalNumber.MinValue < RationalNumber.MaxValue);
         }
 
         [Fact]

@@ -17,8 +17,7 @@ namespace exMath.Common
         {
             get
             {
-                // Both parts are int.MaxValue, so RealValue here is 1.
-                return new RationalNumber(int.MaxValue, int.MaxValue);
+                return new RationalNumber(int.MaxValue, 1);
             }
         }
 
@@ -29,8 +28,7 @@ namespace exMath.Common
         {
             get
             {
-                // Both parts are int.MinValue, so RealValue here is 1, the same as MaxValue.
-                return new RationalNumber(int.MinValue, int.MinValue);
+                return new RationalNumber(int.MinValue, 1);
             }
         }
 
@@ -115,10 +113,11 @@ namespace exMath.Common
         /// <param name="DenominatorBase">The denominator base to use.</param>
         public RationalNumber(double RealNumber, int DenominatorBase)
         {
-            // The fields are never assigned here, so the instance keeps the int defaults of zero
-            // over zero.
+            // The numerator is RealNumber * DenominatorBase, rounded to the nearest whole number.
             double DeciamlesBeforeQuote = Math.Truncate(RealNumber);
             double DeciamlesAfterQuote = RealNumber - DeciamlesBeforeQuote;
+            _numerator = (int)(DeciamlesBeforeQuote * DenominatorBase + Math.Round(DeciamlesAfterQuote * DenominatorBase));
+            _denominator = DenominatorBase;
         }
 
         /// <summary>
