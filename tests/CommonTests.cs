@@ -64,6 +64,9 @@ namespace exMath.Tests
         public void ToDomainIntervalArrayStepsFromBeginToEnd()
         {
             Assert.Equal(new double[] { 0, 0.25, 0.5, 0.75, 1 }, Functions.ToDomainIntervalArray(0, 1, 0.25));
+            double[] Tenths = Functions.ToDomainIntervalArray(1, 2, 0.1);
+            Assert.Equal(11, Tenths.Length);
+            Assert.Equal(2.0, Tenths[10], 12);
         }
 
         [Fact]

@@ -84,13 +84,13 @@ namespace exMath.Common
         /// </summary>
         public static double[] ToDomainIntervalArray(double DomainBegin, double DomainEnd, double Interval)
         {           
-            // Size is the step count plus one, e.g. 0 to 1 by 0.25 gives 5 slots. Rounding can
-            // leave the last slot at 0 because the loop stops once a passes DomainEnd. A zero
-            // interval divides to infinity or NaN.
+            // Size is the step count plus one, e.g. 0 to 1 by 0.25 gives 5 slots, and every slot
+            // is filled even when rounding carries a just past DomainEnd. A zero interval divides
+            // to infinity or NaN.
             double[] res = new double[(int)((DomainEnd - DomainBegin) / Interval) + 1];
             double a = DomainBegin;
             int x = 0;
-            while (a <= DomainEnd && x < res.Length)
+            while (x < res.Length)
             {
                 res[x] = a;
                 a += Interval;
