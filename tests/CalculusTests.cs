@@ -31,6 +31,8 @@ namespace exMath.Tests
         public void DerativeOfOtherFunctionsIsTheCentralDifference()
         {
             Assert.InRange(Derative.GetDerative(Square).DerativeFunction(3), 6 - 1e-6, 6 + 1e-6);
+            Assert.InRange(new Derative(Math.Exp).DerativeFunction(0), 1 - 1e-6, 1 + 1e-6);
+            Assert.InRange(new Derative(Math.Exp).DerativeFunction(1e-10), 1 - 1e-6, 1 + 1e-6);
         }
 
         [Fact]

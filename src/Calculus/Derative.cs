@@ -135,9 +135,9 @@ namespace exMath.Calculus
         /// </summary>
         protected virtual double _derativeFunction(double x)
         {
-            // The step scales with x, so at x = 0 H is 0 and the quotient is 0/0, NaN. The float
-            // cast rounds the step.
-            double H = (float)(Math.Sqrt(2.2e-16) * x);
+            // The step scales with the larger of |x| and 1, so it does not vanish near 0. The
+            // float cast rounds the step.
+            double H = (float)(Math.Sqrt(2.2e-16) * Math.Max(Math.Abs(x), 1));
             double t1 = _function(x + H);
             double t2 = _function(x - H);
 
