@@ -53,6 +53,15 @@ namespace exMath.Tests
         }
 
         [Fact]
+        public void PolarDerativeIsTheSlopeOfTheCurve()
+        {
+            PolarDerative Circle = new PolarDerative(new PolarFunction(delegate(double t) { return 2; }));
+            PolarDerative Spiral = new PolarDerative(new PolarFunction(delegate(double t) { return t; }));
+            Assert.InRange(Circle.DerativeFunction(1), -0.6420926159 - 1e-6, -0.6420926159 + 1e-6);
+            Assert.InRange(Spiral.DerativeFunction(Math.PI / 2), -2 / Math.PI - 1e-6, -2 / Math.PI + 1e-6);
+        }
+
+        [Fact]
         public void IntegrationOfSquareFromZeroToOneIsAThird()
         {
             Assert.InRange(Integration.BasicIntegration(0, 1, 0.001, Square), 1.0 / 3 - 0.002, 1.0 / 3 + 0.002);

@@ -178,7 +178,7 @@ namespace exMath.Calculus
         }
 
         /// <summary>
-        /// dy/dx for r = f(t). This uses f itself in the sin·cos terms, not f's derivative.
+        /// dy/dx for r = f(t), with f'(t) taken from the <see cref="Derative" /> of f.
         /// </summary>
         protected override double _derativeFunction(double x)
         {
@@ -186,10 +186,11 @@ namespace exMath.Calculus
             double SinT = Math.Sin(x);
 
             double F = Function(x);
+            double DF = new Derative(Function).DerativeFunction(x);
 
-            double mult1 = (CosT * SinT) + (F * CosT);
+            double mult1 = (DF * SinT) + (F * CosT);
 
-            double mult2 = (CosT * CosT) - (F * SinT);
+            double mult2 = (DF * CosT) - (F * SinT);
 
             return mult1 / mult2;
         }
