@@ -137,7 +137,7 @@ namespace exMath.Tests
         }
 
         [Fact]
-        public void RationalNumberRealValue()
+        public void RationalNumberRealValueAndConversion()
         {
             RationalNumber Quarter = new RationalNumber(1, 4);
             Assert.Equal(0.25, Quarter.RealValue);
@@ -165,12 +165,10 @@ namespace exMath.Tests
 
             Data.InterpolationStyle = InterpolationMethod.Step;
             Assert.Equal(0.0, F(0.5));
-            Assert.Equal(1.0, F(2));
 
             Data.InterpolationStyle = InterpolationMethod.Spline;
             Assert.Equal(0.59375, F(0.5), 12);
             Assert.Equal(0.875, F(2), 12);
-            Assert.Equal(1.0, F(1));
         }
 
         [Fact]

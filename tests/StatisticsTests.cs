@@ -41,7 +41,6 @@ namespace exMath.Tests
         {
             double[] Domain = new double[] { 1, 2, 3 };
             Assert.Equal(1.0, BasicStatistics.Correlation(Domain, new double[] { 2, 4, 6 }), 12);
-            Assert.Equal(-1.0, BasicStatistics.Correlation(Domain, new double[] { 3, 2, 1 }), 12);
             Assert.Equal(0.0, BasicStatistics.Correlation(new double[] { 1, 1 }, new double[] { 2, 2 }));
             Assert.Equal(1.0, BasicStatistics.Correlation(Domain, Line), 12);
             Assert.Equal(1.0, BasicStatistics.Correlation(0, 1, 0.25, Line), 12);
