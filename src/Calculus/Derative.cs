@@ -196,7 +196,7 @@ namespace exMath.Calculus
         }
 
         /// <summary>
-        /// Always numeric-free closed form here, ignoring the method-name switch in the base.
+        /// Always the closed form here, ignoring the method-name switch in the base.
         /// </summary>
         public override MathFunction DerativeFunction
         {
