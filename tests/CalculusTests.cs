@@ -83,6 +83,10 @@ namespace exMath.Tests
             Assert.True(Lim != Limit.CreateLimit(Square, 3, 1));
             Assert.True(Lim.Equals(Limit.CreateLimit(Square, 2, 1)));
             Assert.False(Lim.Equals(1.0));
+            Assert.False(Lim == null);
+
+            MathFunction SinXOverX = delegate(double x) { return Math.Sin(x) / x; };
+            Assert.Equal(1.0, Limit.CreateLimit(SinXOverX, 1, 0).L, 9);
         }
 
         [Fact]

@@ -67,6 +67,9 @@ namespace exMath.Tests
             double[] Tenths = Functions.ToDomainIntervalArray(1, 2, 0.1);
             Assert.Equal(11, Tenths.Length);
             Assert.Equal(2.0, Tenths[10], 12);
+            double[] ToPointThree = Functions.ToDomainIntervalArray(0, 0.3, 0.1);
+            Assert.Equal(4, ToPointThree.Length);
+            Assert.Equal(0.3, ToPointThree[3], 12);
         }
 
         [Fact]
@@ -100,8 +103,8 @@ namespace exMath.Tests
         {
             Assert.Equal(12, MathUtilities.LowestCommonMultiple(4, 6));
             Assert.Equal(2, MathUtilities.GreatesCommonDevider(4, 6));
-            Assert.Equal(2, MathUtilities.LowestCommonDenominator(4, 6));
-            Assert.Equal(5, MathUtilities.LowestCommonDenominator(3, 5));
+            Assert.Equal(12, MathUtilities.LowestCommonDenominator(4, 6));
+            Assert.Equal(15, MathUtilities.LowestCommonDenominator(3, 5));
         }
 
         [Fact]
@@ -115,7 +118,10 @@ namespace exMath.Tests
             AssertRational(1, 6, Half * Third);
             AssertRational(2, 3, Third * 2);
             AssertRational(3, 2, Half / Third);
+            AssertRational(-2, 2, Half / new RationalNumber(-1, 2));
             AssertRational(2, 3, new RationalNumber(4, 6).Simplify());
+            AssertRational(0, 1, new RationalNumber(0, 5).Simplify());
+            AssertRational(1, 2, new RationalNumber(100000, 200000).Simplify());
         }
 
         [Fact]
@@ -127,6 +133,8 @@ namespace exMath.Tests
             Assert.True(Half == new RationalNumber(2, 4));
             Assert.True(Half != Third);
             Assert.True(Half.Equals(new RationalNumber(2, 4)));
+            Assert.Contains(new RationalNumber(2, 4), new System.Collections.Generic.HashSet<RationalNumber>() { Half });
+            Assert.False(Half == null);
             Assert.True(Third < Half);
             Assert.True(Half > Third);
             Assert.True(Third <= new RationalNumber(2, 6));

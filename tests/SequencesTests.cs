@@ -1,3 +1,4 @@
+using System;
 using exMath.Sequences;
 using Xunit;
 
@@ -28,6 +29,8 @@ namespace exMath.Tests
             Assert.Equal(0.0, Fibonacci.Current);
             Assert.Equal(new double[] { 0, 1, 1 }, Steps(Fibonacci, 3));
             Assert.Equal(55.0, Fibonacci.CalculateItemN(10));
+            Assert.Throws<ArgumentOutOfRangeException>(delegate() { Fibonacci.CalculateItemN(-1); });
+            Assert.Throws<ArgumentOutOfRangeException>(delegate() { Fibonacci.CalculateItemN(2.5); });
         }
 
         [Fact]

@@ -37,6 +37,8 @@ namespace exMath.Calculus
         {
             // Function is not compared, so limits of different functions with the same a, x and L
             // are equal.
+            if ((object)l1 == null || (object)l2 == null)
+                return (object)l1 == (object)l2;
             if (
                 l1.a == l2.a &&
                 l1.x == l2.x &&
@@ -78,13 +80,20 @@ namespace exMath.Calculus
         }
 
         /// <summary>
-        /// L is stored as Function(a), the value at a itself, not a value approached near a.
+        /// L is Function(a), or where that is NaN, as 0/0 for sin x / x at 0, the mean of the
+        /// values just either side of a.
         /// </summary>
         public static Limit CreateLimit(MathFunction Function, double x, double a)
         {
+            double Value = Function(a);
+            if (double.IsNaN(Value))
+            {
+                double H = Math.Sqrt(2.2e-16) * Math.Max(Math.Abs(a), 1);
+                Value = (Function(a - H) + Function(a + H)) / 2;
+            }
             return new Limit()            
             {
-                L = Function(a),
+                L = Value,
                 a = a,
                 x = x,
                 Function = Function 
@@ -110,7 +119,7 @@ namespace exMath.Calculus
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return a.GetHashCode() ^ x.GetHashCode() ^ L.GetHashCode();
         }
     }
 }

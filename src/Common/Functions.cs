@@ -25,9 +25,9 @@ namespace exMath.Common
         {
             double[] ret = new double[Values.Length];
             MethodInfo MI = Function.Method;
-            // Keyed by declaring type and method name only, so overloads or lambdas sharing a name
-            // share one cache.
-            string FunctionCacheID = string.Concat(MI.DeclaringType.Name, "_", MI.Name);
+            // Keyed by the declaring type's full name and the method name, so same-named classes
+            // in other namespaces keep caches of their own.
+            string FunctionCacheID = string.Concat(MI.DeclaringType.FullName, "_", MI.Name);
             FunctionCache FC = GFC.GetCacheItem(FunctionCacheID);            
 
             for (int i = 0; i < Values.Length; i++)
@@ -85,9 +85,10 @@ namespace exMath.Common
         public static double[] ToDomainIntervalArray(double DomainBegin, double DomainEnd, double Interval)
         {           
             // Size is the step count plus one, e.g. 0 to 1 by 0.25 gives 5 slots, and every slot
-            // is filled even when rounding carries a just past DomainEnd. A zero interval divides
-            // to infinity or NaN.
-            double[] res = new double[(int)((DomainEnd - DomainBegin) / Interval) + 1];
+            // is filled even when rounding carries a just past DomainEnd. The count is rounded to 9
+            // decimals first, so 0 to 0.3 by 0.1 (2.9999999999999996 steps) keeps its end point. A
+            // zero interval divides to infinity or NaN.
+            double[] res = new double[(int)Math.Round((DomainEnd - DomainBegin) / Interval, 9) + 1];
             double a = DomainBegin;
             int x = 0;
             while (x < res.Length)

@@ -5,12 +5,12 @@ namespace exMath.Common
         public static int LowestCommonDenominator(int x, int y)
         {
             int ret;
-            // Loops over 2 up to the larger value, stopping at the first shared factor. With none,
-            // the larger value is returned, so 3 and 5 give 5.
+            // Steps through the multiples of the larger value, stopping at the first that both
+            // divide, so 3 and 5 give 15 and 4 and 2 give 4.
             int self = (x > y) ? x : y;
-            for (ret = 2; ret < self; ret++)
+            for (ret = self; ; ret += self)
             {
-                if (x % ret == 0 && y % ret == 0)
+                if (ret % x == 0 && ret % y == 0)
                 {
                     break;
                 }
@@ -20,8 +20,15 @@ namespace exMath.Common
 
         public static int GreatesCommonDevider(int x, int y)
         {
-            // gcd = x * y / lcm, e.g. 4 and 6 give 24 / 12 = 2. The product can overflow int.
-            return (x * y / LowestCommonMultiple(x, y));
+            // Euclid's algorithm, e.g. 4 and 6 step to 6 and 4, 4 and 2, then 2 and 0, giving 2.
+            // The result is positive, and a zero argument gives the other one.
+            while (y != 0)
+            {
+                int r = x % y;
+                x = y;
+                y = r;
+            }
+            return System.Math.Abs(x);
         }
 
         public static int LowestCommonMultiple(int x, int y)

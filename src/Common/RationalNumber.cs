@@ -143,6 +143,8 @@ namespace exMath.Common
         {
             // Cross multiplication compares value without reducing, so 1/2 equals 2/4 (1 * 4 == 2
             // * 2). The int products can overflow for large parts.
+            if ((object)r1 == null || (object)r2 == null)
+                return (object)r1 == (object)r2;
             if (r1.Numerator * r2.Denominator == r1.Denominator * r2.Numerator)
                 return true;
             return false;
@@ -252,12 +254,13 @@ namespace exMath.Common
         /// </summary>
         public static RationalNumber operator /(RationalNumber r1, RationalNumber r2)
         {
-            // The new denominator is r1.Denominator * r2.Numerator, so dividing by a zero or
-            // negative rational throws from the setter.
+            // The new denominator is r1.Denominator * r2.Numerator, so dividing by a zero rational
+            // throws from the setter; a negative divisor's sign moves to the numerator.
+            int Sign = (r2.Numerator < 0) ? -1 : 1;
             RationalNumber ret = new RationalNumber()
             {
-                Numerator = r1.Numerator * r2.Denominator,
-                Denominator = r1.Denominator * r2.Numerator
+                Numerator = r1.Numerator * r2.Denominator * Sign,
+                Denominator = r1.Denominator * r2.Numerator * Sign
             };
             return ret;
         }
@@ -282,8 +285,8 @@ namespace exMath.Common
         {
             if (obj is RationalNumber)
             {
-                // Uses the cross-multiplication ==, so 1/2 and 2/4 are Equals even though
-                // GetHashCode may differ.
+                // Uses the cross-multiplication ==, so 1/2 and 2/4 are Equals, and GetHashCode
+                // agrees.
                 return ((RationalNumber)obj) == this;
             }
             return false;
@@ -294,8 +297,8 @@ namespace exMath.Common
         /// </summary>
         public override int GetHashCode()
         {
-            // The hash is per reference, not per value.
-            return base.GetHashCode();
+            // Equal values, such as 1/2 and 2/4, have the same real value and so the same hash.
+            return RealValue.GetHashCode();
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System;
+
 namespace exMath.Sequences
 {
     public class FibonacciSequence : INumberSequence
@@ -37,8 +39,8 @@ namespace exMath.Sequences
 
         private double fibonacciHelper(double n)
         {
-            // Naive double recursion takes exponential time, and non-integer or negative n never
-            // reaches a base case.
+            // Naive double recursion takes exponential time; CalculateItemN lets only whole n of 0
+            // or more reach it, as any other n never reaches a base case.
             if (n == 0)
                 return 0;
             else if (n == 1)
@@ -95,6 +97,8 @@ namespace exMath.Sequences
         /// </summary>
         public double CalculateItemN(double n)
         {
+            if (n < 0 || n != Math.Floor(n))
+                throw new ArgumentOutOfRangeException("n", "n must be a whole number of 0 or more.");
             return fibonacciHelper(n);
         }
 

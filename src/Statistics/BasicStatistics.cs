@@ -20,8 +20,9 @@ namespace exMath.Statistics
             int VCount = 0;
             int PrevHighestCount = 0;
             
-            // Sorts the caller's array in place, and the run counting below relies on equal values
-            // sitting next to each other.
+            // Sorts a copy, so the caller's array keeps its order, and the run counting below relies
+            // on equal values sitting next to each other.
+            Values = (double[])Values.Clone();
             Array.Sort(Values);
 
             foreach (double VALUE in Values)
