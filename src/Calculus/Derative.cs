@@ -141,12 +141,12 @@ namespace exMath.Calculus
             double t1 = _function(x + H);
             double t2 = _function(x - H);
 
-            double enum1 = t1 - t2;
+            double Numerator = t1 - t2;
 
             // Divides by the full span 2H of a symmetric central difference.
-            double enum2 = H * 2;
+            double Denominator = H * 2;
 
-            double result = enum1 / enum2;
+            double result = Numerator / Denominator;
 
             return result;
         }
@@ -188,11 +188,11 @@ namespace exMath.Calculus
             double F = Function(x);
             double DF = new Derative(Function).DerativeFunction(x);
 
-            double mult1 = (DF * SinT) + (F * CosT);
+            double Numerator = (DF * SinT) + (F * CosT);
 
-            double mult2 = (DF * CosT) - (F * SinT);
+            double Denominator = (DF * CosT) - (F * SinT);
 
-            return mult1 / mult2;
+            return Numerator / Denominator;
         }
 
         /// <summary>

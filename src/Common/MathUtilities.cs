@@ -7,8 +7,8 @@ namespace exMath.Common
             int ret;
             // Steps through the multiples of the larger value, stopping at the first that both
             // divide, so 3 and 5 give 15 and 4 and 2 give 4.
-            int self = (x > y) ? x : y;
-            for (ret = self; ; ret += self)
+            int larger = (x > y) ? x : y;
+            for (ret = larger; ; ret += larger)
             {
                 if (ret % x == 0 && ret % y == 0)
                 {

@@ -114,9 +114,9 @@ namespace exMath.Common
         public RationalNumber(double RealNumber, int DenominatorBase)
         {
             // The numerator is RealNumber * DenominatorBase, rounded to the nearest whole number.
-            double DeciamlesBeforeQuote = Math.Truncate(RealNumber);
-            double DeciamlesAfterQuote = RealNumber - DeciamlesBeforeQuote;
-            _numerator = (int)(DeciamlesBeforeQuote * DenominatorBase + Math.Round(DeciamlesAfterQuote * DenominatorBase));
+            double IntegerPart = Math.Truncate(RealNumber);
+            double FractionalPart = RealNumber - IntegerPart;
+            _numerator = (int)(IntegerPart * DenominatorBase + Math.Round(FractionalPart * DenominatorBase));
             _denominator = DenominatorBase;
         }
 

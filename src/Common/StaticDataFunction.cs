@@ -69,7 +69,7 @@ namespace exMath.Common
             {
                 // Holds the second derivatives at each point; entries 0 and n-1 stay zero, giving
                 // a natural spline.
-                double[] temp = new double[arrayLength];
+                double[] secondDerivatives = new double[arrayLength];
                 double[] H = new double[arrayLength];
                 int i;
                 for (i = 1; i <= arrayLength - 1; ++i)
@@ -83,17 +83,17 @@ namespace exMath.Common
                     diag = new double[arrayLength - 1];
                     sup = new double[arrayLength - 1];
                     // Row i pairs intervals H[i] and H[i+1]; for domain {0,1,3} and range {0,1,0},
-                    // diag[1] = 1, sub[1] = 1/6, sup[1] = 1/3, temp[1] = -1.5.
+                    // diag[1] = 1, sub[1] = 1/6, sup[1] = 1/3, secondDerivatives[1] = -1.5.
                     for (i = 1; i <= arrayLength - 2; ++i)
                     {
                         diag[i] = (H[i] + H[i + 1]) / 3.0d;
                         sup[i] = H[i + 1] / 6.0d;
                         sub[i] = H[i] / 6.0d;
-                        temp[i] = (_range[i + 1] - _range[i]) / H[i + 1] - (_range[i] - _range[i - 1]) / H[i];
+                        secondDerivatives[i] = (_range[i + 1] - _range[i]) / H[i + 1] - (_range[i] - _range[i - 1]) / H[i];
                     }
                     // Only interior points 1..n-2 are solved; with two points the spline reduces
                     // to a straight line.
-                    SolveTridiag(sub, diag, sup, ref temp, arrayLength - 2);
+                    SolveTridiag(sub, diag, sup, ref secondDerivatives, arrayLength - 2);
                 }
 
                 int hi = 0;
@@ -114,7 +114,7 @@ namespace exMath.Common
                 uRight = H[hi] - uLeft;
                 // Cubic on the interval built from the end values and their second derivatives,
                 // divided by the interval width.
-                result = (((-temp[hi - 1] / 6.0d) * (uRight + H[hi]) * uLeft + _range[hi - 1]) * uRight + ((-temp[hi] / 6.0d) * (uLeft + H[hi]) * uRight + _range[hi]) * uLeft) / H[hi];
+                result = (((-secondDerivatives[hi - 1] / 6.0d) * (uRight + H[hi]) * uLeft + _range[hi - 1]) * uRight + ((-secondDerivatives[hi] / 6.0d) * (uLeft + H[hi]) * uRight + _range[hi]) * uLeft) / H[hi];
 
 
                 return result;

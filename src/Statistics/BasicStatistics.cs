@@ -67,8 +67,8 @@ namespace exMath.Statistics
         /// </summary>
         public static double Mode(double DomainBegin, double DomainEnd, double Interval, MathFunction Function)
         {
-            double[] RealRange = Functions.ToDomainIntervalArray(DomainBegin, DomainEnd, Interval);
-            double[] fDomainValues = Functions.ExecuteFunction(RealRange, Function);
+            double[] RealDomain = Functions.ToDomainIntervalArray(DomainBegin, DomainEnd, Interval);
+            double[] fDomainValues = Functions.ExecuteFunction(RealDomain, Function);
             return Mode(fDomainValues);
         }
 
@@ -96,8 +96,8 @@ namespace exMath.Statistics
         /// </summary>
         public static double Mean(double DomainBegin, double DomainEnd, double Interval, MathFunction Function)
         {
-            double[] RealRange = Functions.ToDomainIntervalArray(DomainBegin, DomainEnd, Interval);
-            double[] fDomainValues = Functions.ExecuteFunction(RealRange, Function);
+            double[] RealDomain = Functions.ToDomainIntervalArray(DomainBegin, DomainEnd, Interval);
+            double[] fDomainValues = Functions.ExecuteFunction(RealDomain, Function);
             return Mean(fDomainValues);
         }
 
@@ -132,9 +132,9 @@ namespace exMath.Statistics
         /// </summary>
         public static double StandardDeviation(double DomainBegin, double DomainEnd, double Interval, MathFunction Function)
         {
-            // The range values themselves are passed as the domain to the function overload.
-            double[] RealRange = Functions.ToDomainIntervalArray(DomainBegin, DomainEnd, Interval);
-            return StandardDeviation(RealRange, Function);
+            // The generated domain values are passed to the function overload.
+            double[] RealDomain = Functions.ToDomainIntervalArray(DomainBegin, DomainEnd, Interval);
+            return StandardDeviation(RealDomain, Function);
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace exMath.Statistics
             double rSD = StandardDeviation(RangeValues);
 
             // The two-array Sum throws when the lengths differ.
-            double Enumerator = BasicOperations.Sum(DomainValues, RangeValues, delegate(double x, double y)
+            double Numerator = BasicOperations.Sum(DomainValues, RangeValues, delegate(double x, double y)
             {
                 return (x - DomainMean) * (y - RangeMean);
             });
@@ -192,10 +192,10 @@ namespace exMath.Statistics
             double Denominator = (DomainValues.Length - 1) * dSD * rSD;
 
             // Constant input makes both parts zero, and this returns 0 instead of NaN.
-            if (Enumerator == 0 && Denominator == 0)
+            if (Numerator == 0 && Denominator == 0)
                 return 0d;
 
-            return Enumerator / Denominator;
+            return Numerator / Denominator;
         }
 
         /// <summary>
