@@ -35,7 +35,7 @@ namespace exMath.Calculus
                     case TrigFunctionNames.COS:
                         return delegate(double x)
                         {
-                            return -System.Math.Sin(x);
+                            return -Math.Sin(x);
                         };
                     case TrigFunctionNames.TAN:
                         return delegate(double x)
@@ -146,9 +146,7 @@ namespace exMath.Calculus
             // Divides by the full span 2H of a symmetric central difference.
             double Denominator = H * 2;
 
-            double result = Numerator / Denominator;
-
-            return result;
+            return Numerator / Denominator;
         }
 
         #region Static Factory

@@ -11,7 +11,7 @@ namespace exMath.Calculus
         /// <summary>
         /// The curve is x = r(t)cos t, y = r(t)sin t, evaluated through a ParametricEquation.
         /// </summary>
-        public PolarFunction(exMath.Common.MathFunction f)
+        public PolarFunction(MathFunction f)
         {
             _f = f;
 

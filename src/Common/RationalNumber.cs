@@ -78,7 +78,7 @@ namespace exMath.Common
         {
             get
             {
-                return (double)_numerator / (double)_denominator;
+                return (double)_numerator / _denominator;
             }
         }
 
@@ -273,7 +273,7 @@ namespace exMath.Common
             // Returns a new instance and leaves this one unchanged, e.g. 4/6 with a GCD of 2
             // becomes 2/3.
             int GCD = MathUtilities.GreatesCommonDevider(_numerator, _denominator);
-            return new exMath.Common.RationalNumber(
+            return new RationalNumber(
                 this.Numerator / GCD,
                 this.Denominator / GCD);
         }

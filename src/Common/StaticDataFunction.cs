@@ -63,7 +63,6 @@ namespace exMath.Common
 
         private double InterpolateSpline(double x)
         {
-            double result;
             int arrayLength = _domain.Length;
             if (arrayLength > 1)
             {
@@ -114,10 +113,7 @@ namespace exMath.Common
                 uRight = H[hi] - uLeft;
                 // Cubic on the interval built from the end values and their second derivatives,
                 // divided by the interval width.
-                result = (((-secondDerivatives[hi - 1] / 6.0d) * (uRight + H[hi]) * uLeft + _range[hi - 1]) * uRight + ((-secondDerivatives[hi] / 6.0d) * (uLeft + H[hi]) * uRight + _range[hi]) * uLeft) / H[hi];
-
-
-                return result;
+                return (((-secondDerivatives[hi - 1] / 6.0d) * (uRight + H[hi]) * uLeft + _range[hi - 1]) * uRight + ((-secondDerivatives[hi] / 6.0d) * (uLeft + H[hi]) * uRight + _range[hi]) * uLeft) / H[hi];
             }
             else
                 return 0;
