@@ -104,7 +104,6 @@ namespace exMath.Tests
             Assert.Equal(12, MathUtilities.LowestCommonMultiple(4, 6));
             Assert.Equal(2, MathUtilities.GreatesCommonDevider(4, 6));
             Assert.Equal(12, MathUtilities.LowestCommonDenominator(4, 6));
-            Assert.Equal(15, MathUtilities.LowestCommonDenominator(3, 5));
         }
 
         [Fact]

@@ -4,18 +4,9 @@ namespace exMath.Common
     {
         public static int LowestCommonDenominator(int x, int y)
         {
-            int ret;
-            // Steps through the multiples of the larger value, stopping at the first that both
-            // divide, so 3 and 5 give 15 and 4 and 2 give 4.
-            int larger = (x > y) ? x : y;
-            for (ret = larger; ; ret += larger)
-            {
-                if (ret % x == 0 && ret % y == 0)
-                {
-                    break;
-                }
-            }
-            return ret;
+            // The lowest common denominator of x and y is their lowest common multiple, so 3 and 5
+            // give 15.
+            return LowestCommonMultiple(x, y);
         }
 
         public static int GreatesCommonDevider(int x, int y)
